@@ -178,6 +178,7 @@ namespace CallProcessor {
       this.mnuAbout.Caption = "About...";
       this.mnuAbout.Id = 4;
       this.mnuAbout.Name = "mnuAbout";
+      this.mnuAbout.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuAbout_ItemClick);
       // 
       // bar3
       // 

@@ -253,6 +253,10 @@ public partial class MainForm : Form {
     Application.Exit();
   }
 
+  private void mnuAbout_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+    xtraTabControl1.SelectedTabPage = xtraTabPage6;
+  }
+
   public void changeSettingsState(bool enabled) {
     settingsCtrl1.Enabled = enabled;
   }
@@ -286,6 +290,7 @@ public partial class MainForm : Form {
       if (state.PacketCount < prevPackets) {
         prevPackets = state.PacketCount;
       }
+      SetRate((state.PacketCount - prevPackets) / diff.TotalSeconds);
 
       updateControlsState();
 

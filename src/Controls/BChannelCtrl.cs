@@ -283,9 +283,8 @@ namespace CallProcessor.Controls
 								}
 							}
 							offset += PART_SIZE;
-							// 119880 is the offset of the last part (999 * 120), so this resets to
-							// zero only on the offset after it.
-							if (offset >= (119880))
+							// Wraps to zero after the last part, at 1000 parts of PART_SIZE bytes.
+							if (offset >= 1000 * PART_SIZE)
 								offset = 0;
 							_prevSamples++;
 						}
@@ -509,8 +508,11 @@ namespace CallProcessor.Controls
 
 			// Saved widths are applied by column position, and extra entries on either side are
 			// ignored.
-			for (int i = 0; i < channelsGridView.Columns.Count && i< SettingsFile.Instance.BChannelColumnWidths.Length; i++)
-				channelsGridView.Columns[i].Width = SettingsFile.Instance.BChannelColumnWidths[i];
+			// Each width set raises ColumnWidthChanged, which replaces the saved array, so the
+			// loop reads the array as it was before the first set.
+			int[] widths = SettingsFile.Instance.BChannelColumnWidths;
+			for (int i = 0; i < channelsGridView.Columns.Count && i< widths.Length; i++)
+				channelsGridView.Columns[i].Width = widths[i];
 		}
 
 		private void channelsGridView_ColumnWidthChanged(object sender, ColumnEventArgs e)

@@ -22,6 +22,14 @@ namespace CallProcessor.Util
             else return Convert.ToString(obj);
         }
 
+        /// <summary>
+        /// Null when the key has no row.
+        /// </summary>
+        public static string getStrVal(SQLiteConnection dbc, string key)
+        {
+            return getStrVal(dbc, key, null);
+        }
+
         public static int getIntVal(SQLiteConnection dbc, string key, int def)
         {
             var res = getStrVal(dbc, key, def.ToString());
