@@ -160,7 +160,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 					return;
 				gridControl = value;
 				DataGridView grid = gridControl.Grid;
-				grid.CellValueNeeded += delegate(object sender, DataGridViewCellValueEventArgs e) { e.Value = GetDisplayText(e.RowIndex, shownColumns[e.ColumnIndex]); };
+				grid.CellValueNeeded += delegate(object sender, DataGridViewCellValueEventArgs e) { e.Value = GetRowCellDisplayText(e.RowIndex, shownColumns[e.ColumnIndex]); };
 				grid.CellPainting += grid_CellPainting;
 				grid.ColumnWidthChanged += grid_ColumnWidthChanged;
 				grid.ColumnHeaderMouseClick += grid_ColumnHeaderMouseClick;
@@ -240,7 +240,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// <summary>
 		/// The column's DisplayFormat applied to the value, then CustomColumnDisplayText.
 		/// </summary>
-		public string GetDisplayText(int rowHandle, GridColumn column)
+		public string GetRowCellDisplayText(int rowHandle, GridColumn column)
 		{
 			object value = GetRowCellValue(rowHandle, column);
 			CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(column, rowHandle, value, column.DisplayFormat.GetDisplayText(value));
@@ -377,7 +377,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				List<int> kept = new List<int>();
 				for (int handle = 0; handle < rows.Count; handle++)
 				{
-					if (GetDisplayText(handle, filter.Key).IndexOf(filter.Value, StringComparison.CurrentCultureIgnoreCase) >= 0)
+					if (GetRowCellDisplayText(handle, filter.Key).IndexOf(filter.Value, StringComparison.CurrentCultureIgnoreCase) >= 0)
 						kept.Add(rows[handle]);
 				}
 				rows.Clear();
@@ -395,7 +395,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		{
 			List<object> keys = new List<object>();
 			for (int handle = 0; handle < rows.Count; handle++)
-				keys.Add(sortColumn.SortMode == ColumnSortMode.DisplayText ? GetDisplayText(handle, sortColumn) : GetRowCellValue(handle, sortColumn));
+				keys.Add(sortColumn.SortMode == ColumnSortMode.DisplayText ? GetRowCellDisplayText(handle, sortColumn) : GetRowCellValue(handle, sortColumn));
 			List<int> order = new List<int>();
 			for (int handle = 0; handle < rows.Count; handle++)
 				order.Add(handle);

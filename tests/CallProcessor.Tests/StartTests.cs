@@ -92,5 +92,20 @@ namespace CallProcessor.Tests
 			Assert.Equal(850, SettingsFile.Instance.MainFormWidth);
 			Assert.Equal(560, SettingsFile.Instance.MainFormHeight);
 		}
+
+		[Fact]
+		public void HelpAboutShowsTheAboutTabWithVersionAndCopyright()
+		{
+			TestApp.Run(form =>
+			{
+				MenuStrip menu = TestApp.All<MenuStrip>(form).First();
+				((ToolStripMenuItem)menu.Items[1]).DropDownItems[0].PerformClick();
+				TestApp.Pump(100);
+				Assert.Equal("xtraTabPage6", TestApp.Find<TabControl>(form, "xtraTabControl1").SelectedTab.Name);
+				Assert.Equal("v" + typeof(MainForm).Assembly.GetName().Version, TestApp.Find<Label>(form, "lblVersion").Text);
+				Assert.StartsWith("Copyright (c)", TestApp.Find<Label>(TestApp.Find<TabPage>(form, "xtraTabPage6"), "label2").Text);
+				Assert.Equal("www.callvendor.example", TestApp.Find<LinkLabel>(form, "linkLabel1").Text);
+			});
+		}
 	}
 }

@@ -25,6 +25,14 @@ namespace CallProcessor.Tests
 		static TestApp()
 		{
 			log4net.Config.XmlConfigurator.Configure();
+			// Leaves nothing of the program's beside the test host.
+			AppDomain.CurrentDomain.DomainUnload += delegate
+			{
+				File.Delete(DbFile);
+				File.Delete(IniFile);
+				if (Directory.Exists(Path.Combine(ExeDir, "Calls")))
+					Directory.Delete(Path.Combine(ExeDir, "Calls"), true);
+			};
 		}
 
 		/// <summary>
@@ -61,6 +69,22 @@ namespace CallProcessor.Tests
 			Pump(200);
 		}
 
+		/// <summary>
+		/// Runs a test on an open MainForm and closes it whatever the outcome.
+		/// </summary>
+		public static void Run(Action<MainForm> test, params string[] statements)
+		{
+			MainForm form = Open(statements);
+			try
+			{
+				test(form);
+			}
+			finally
+			{
+				Close(form);
+			}
+		}
+
 		public static void Pump(int milliseconds)
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
@@ -83,6 +107,15 @@ namespace CallProcessor.Tests
 				Thread.Sleep(10);
 			}
 			Assert.True(condition());
+		}
+
+		/// <summary>
+		/// Selects a tab as a click on it does.
+		/// </summary>
+		public static void ShowTab(MainForm form, string page)
+		{
+			Find<TabControl>(form, "xtraTabControl1").SelectedTab = Find<TabPage>(form, page);
+			Pump(100);
 		}
 
 		public static T Find<T>(Control root, string name) where T : Control
