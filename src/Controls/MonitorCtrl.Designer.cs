@@ -72,7 +72,7 @@ namespace CallProcessor.Controls
 			this.lblServiceState.Name = "lblServiceState";
 			this.lblServiceState.Size = new System.Drawing.Size(200, 20);
 			this.lblServiceState.TabIndex = 1;
-			this.lblServiceState.Text = "not running";
+			this.lblServiceState.Text = "";
 			// 
 			// label2
 			// 

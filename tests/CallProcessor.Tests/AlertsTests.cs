@@ -92,8 +92,9 @@ namespace CallProcessor.Tests
 				Assert.EndsWith("|Smtp username not specified!", TestApp.Answer(test, DialogResult.No, DialogResult.OK));
 
 				TestApp.Find<TextBox>(alerts, "txtUsername").Text = "ops";
+				long log = TestApp.LogLength();
 				Assert.Equal("Error sending message", TestApp.Answer(test, DialogResult.Yes, DialogResult.OK).Split('|')[1]);
-				Assert.Contains("Error sending command TEST-EMAIL to service.", TestApp.ReadLog());
+				Assert.Contains("Error sending command TEST-EMAIL to service.", TestApp.ReadLog(log));
 				Assert.Equal("ops", SettingsUtil.getStrVal(form.Dbc, "space_monitor_username"));
 			}, Setting("space_monitor_email_notify", "1"), Setting("space_monitor_smtp_auth", "1"));
 		}

@@ -71,9 +71,10 @@ namespace CallProcessor.Tests
 				GridHitInfo hit = view.CalcHitInfo(point);
 				Assert.True(hit.InRowCell && hit.Column == view.Columns[9] && hit.RowHandle == 2);
 
+				long log = TestApp.LogLength();
 				string message = TestApp.Answer(() => TestApp.Call(channels, "channelsGrid_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0)), DialogResult.OK);
 				Assert.Equal("Wave out device not found!", message);
-				Assert.Contains("Error sending command LISTEN 2 to service.", TestApp.ReadLog());
+				Assert.Contains("Error sending command LISTEN 2 to service.", TestApp.ReadLog(log));
 				Assert.False(Rows(channels)[2].IsMonitoring);
 				Assert.Equal(-1, TestApp.Get<int>(channels, "_listenIndex"));
 			});

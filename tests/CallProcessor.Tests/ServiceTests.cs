@@ -98,8 +98,9 @@ namespace CallProcessor.Tests
 				Assert.Equal(new[] { "Shortest call", "00:00:12", "00:00:09" }, Row(table, 4));
 
 				TestApp.ShowTab(form, "xtraTabPage2");
+				long log = TestApp.LogLength();
 				TestApp.Find<Button>(stats, "btnResetStats").PerformClick();
-				Assert.Contains("Error sending command RESETSTATS to service.", TestApp.ReadLog());
+				Assert.Contains("Error sending command RESETSTATS to service.", TestApp.ReadLog(log));
 			});
 		}
 

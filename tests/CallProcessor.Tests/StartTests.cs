@@ -28,6 +28,7 @@ namespace CallProcessor.Tests
 			TestApp.CreateDatabase();
 			File.WriteAllText(TestApp.IniFile, "MainFormWidth=900\nMainFormHeight=600\n");
 			SettingsFile.Instance.Load();
+			long logLength = TestApp.LogLength();
 			Thread thread;
 			MainForm form = RunOnOwnThread(() => typeof(MainForm).Assembly.EntryPoint.Invoke(null, null), out thread);
 
@@ -48,7 +49,7 @@ namespace CallProcessor.Tests
 				form.Close();
 			}));
 			Assert.True(thread.Join(5000));
-			string log = TestApp.ReadLog();
+			string log = TestApp.ReadLog(logLength);
 			Assert.Contains("Application started", log);
 			Assert.Contains("Application finished", log);
 		}

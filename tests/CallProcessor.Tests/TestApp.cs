@@ -182,10 +182,21 @@ namespace CallProcessor.Tests
 			return string.Join("|", texts.ToArray());
 		}
 
-		public static string ReadLog()
+		public static long LogLength()
 		{
-			using (StreamReader reader = new StreamReader(new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-				return reader.ReadToEnd();
+			return File.Exists(LogFile) ? new FileInfo(LogFile).Length : 0;
+		}
+
+		/// <summary>
+		/// What the log got since it had the given length.
+		/// </summary>
+		public static string ReadLog(long from)
+		{
+			using (FileStream stream = new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+			{
+				stream.Seek(from, SeekOrigin.Begin);
+				return new StreamReader(stream).ReadToEnd();
+			}
 		}
 	}
 }
