@@ -222,7 +222,7 @@ namespace DevExpress.XtraBars
 			}
 			foreach (Bar bar in bars)
 			{
-				ToolStrip strip = bar == StatusBar ? new StatusStrip() : bar == MainMenu ? new MenuStrip() : new ToolStrip();
+				ToolStrip strip = bar == StatusBar ? (ToolStrip)new StatusStrip() : new MenuStrip();
 				strip.Text = bar.Text;
 				strip.Dock = DockStyle.Fill;
 				bar.LinksPersistInfo.AddTo(strip.Items);
