@@ -10,6 +10,7 @@ using System.Data.SQLite;
 using NAudio.Wave;
 using System.Runtime.InteropServices;
 using System.Reflection;
+using Microsoft.Win32.SafeHandles;
 
 namespace CallProcessor {
 public partial class MainForm : Form {
@@ -89,7 +90,8 @@ public partial class MainForm : Form {
       log.Debug("command = " + command + ", pipe=" + pipe);
 
       if (pipe != IntPtr.Zero) {
-        FileStream fs = new FileStream(pipe, FileAccess.ReadWrite);
+        // The stream does not own the pipe handle: the finally block closes it, once.
+        FileStream fs = new FileStream(new SafeFileHandle(pipe, false), FileAccess.ReadWrite);
         StreamWriter sw = new StreamWriter(fs);
         sw.AutoFlush = true;
         StreamReader sr = new StreamReader(fs);
@@ -205,6 +207,8 @@ public partial class MainForm : Form {
     }
 
     thread.Abort();
+    // The reader's finally closes its handles before a new reader opens others in these fields.
+    thread.Join();
 
     if (hNativeEvent != IntPtr.Zero) {
       try {
@@ -332,8 +336,9 @@ public partial class MainForm : Form {
         hMapFile = Win32Util.OpenFileMapping(4u, false, "Global\\CallProcessorService.1.0.Status");
         evt = new ManualResetEvent(false);
         // From here the wrapper waits on the service's named event, so WaitOne returns when the
-        // service signals new status or when Stop sets it.
-        evt.Handle = hNativeEvent;
+        // service signals new status or when Stop sets it. It does not own the handle, which the
+        // finally block below closes.
+        evt.SafeWaitHandle = new SafeWaitHandle(hNativeEvent, false);
         try {
           while (running) {
             evt.WaitOne();
@@ -341,6 +346,9 @@ public partial class MainForm : Form {
             // mapping is read.
             if (!running) break;
 
+            // wait for next event
+            // Reset before the copy, so that a status written during the copy signals again.
+            evt.Reset();
             // Only the first 32 KB of the mapping is read, so the status text must fit and end
             // with a null byte inside it.
             const int size = 32 * 1024;
@@ -348,8 +356,6 @@ public partial class MainForm : Form {
             byte[] buffer = new byte[size];
             Marshal.Copy(tempMapView, buffer, 0, size);
             Win32Util.UnmapViewOfFile(tempMapView);
-            // wait for next event
-            evt.Reset();
 
             // Stays 0 when no null byte is found in the 32 KB, so state.Read then receives an
             // empty string.

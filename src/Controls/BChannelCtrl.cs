@@ -10,6 +10,7 @@ using System.Drawing;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using CallProcessor.Properties;
+using Microsoft.Win32.SafeHandles;
 
 namespace CallProcessor.Controls
 {
@@ -43,6 +44,8 @@ namespace CallProcessor.Controls
 		/// </summary>
 		public void Cleanup()
 		{			
+			if (_player != null)
+				_player.Dispose();
 			_player = null;
 			_waveProvider = null;
 			
@@ -224,6 +227,7 @@ namespace CallProcessor.Controls
 					{
 						if (hEvent != IntPtr.Zero)
 							Win32Util.CloseHandle(hEvent);
+						hEvent = IntPtr.Zero;
 						return;
 					}
 
@@ -231,14 +235,17 @@ namespace CallProcessor.Controls
 
 					// The wrapper only serves to wait on the native event handle opened above.
 					_evt = new ManualResetEvent(false);
-					_evt.Handle = hEvent;
+					_evt.SafeWaitHandle = new SafeWaitHandle(hEvent, false);
 					while (_listening)
 					{
 						_evt.WaitOne();
 						// The view size is the 4-byte header plus 1000 parts of 120 bytes.
 						var buffer = Win32Util.MapViewOfFile(hMapFile, Win32Util.FileMapAccess.FileMapRead, 0, 0, 120004);
 						if (buffer == IntPtr.Zero)
+						{
+							_evt.Reset();
 							continue;
+						}
 						var block = new byte[120004];
 						Marshal.Copy(buffer, block, 0, 120004);
 						Win32Util.UnmapViewOfFile(buffer);
@@ -313,6 +320,9 @@ namespace CallProcessor.Controls
 						}
 						catch (Exception)
 						{}
+					// Zeroed so that a later pass does not close these handles a second time.
+					hMapFile = IntPtr.Zero;
+					hEvent = IntPtr.Zero;
 				}
 			}
 		}
@@ -367,7 +377,7 @@ namespace CallProcessor.Controls
 						// The default encoding is 2 (mu-law); the channel's own encoding is used
 						// only while it is talking, and 3 means A-law.
 						int enc = 2;
-						if (state.Channels[_listenIndex].State == 2)
+						if (state != null && state.Channels[_listenIndex].State == 2)
 						{
 							enc = state.Channels[_listenIndex].Encoding;
 						}
@@ -405,6 +415,7 @@ namespace CallProcessor.Controls
 							catch (Exception e)
 							{
 								log.Error("Error", e);
+								throw;
 							}
 						}
 						if (_player == null)
@@ -456,7 +467,8 @@ namespace CallProcessor.Controls
 				var rowIndex = channelsGridView.GetDataSourceRowIndex(e.RowHandle);
 				if (rowIndex >= 0 && rowIndex < _channels.Count)
 				{
-					e.Graphics.DrawString(_channels[rowIndex].Monitor, new Font(FontFamily.GenericSerif, 10), Brushes.Black, e.Bounds);
+					using (Font font = new Font(FontFamily.GenericSerif, 10))
+						e.Graphics.DrawString(_channels[rowIndex].Monitor, font, Brushes.Black, e.Bounds);
 					if (_channels[rowIndex].IsMonitoring)
 					{
 						e.Graphics.DrawImage(Resources.listen, e.Bounds.Left, e.Bounds.Top, e.Bounds.Height-2, e.Bounds.Height-2);

@@ -130,14 +130,15 @@ namespace CallProcessor.Controls
 					if (x < 20) {
 						System.Diagnostics.Process.Start(filename);
 					} else {
-						SaveFileDialog sfd = new SaveFileDialog();
-						sfd.OverwritePrompt = true;
-						sfd.Title = "Save as...";
-						sfd.Filter = "*.wav|*.wav";
-						sfd.FileName = Path.GetFileName(filename);
-						if (sfd.ShowDialog() == DialogResult.OK) {
-							// Overwrite is allowed because the dialog has already asked.
-							File.Copy(filename, sfd.FileName, true);
+						using (SaveFileDialog sfd = new SaveFileDialog()) {
+							sfd.OverwritePrompt = true;
+							sfd.Title = "Save as...";
+							sfd.Filter = "*.wav|*.wav";
+							sfd.FileName = Path.GetFileName(filename);
+							if (sfd.ShowDialog() == DialogResult.OK) {
+								// Overwrite is allowed because the dialog has already asked.
+								File.Copy(filename, sfd.FileName, true);
+							}
 						}
 					}
 				}

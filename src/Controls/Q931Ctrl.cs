@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CallProcessor.Util;
 using log4net;
+using Microsoft.Win32.SafeHandles;
 
 namespace CallProcessor.Controls
 {
@@ -47,7 +48,11 @@ namespace CallProcessor.Controls
 			catch (Exception)
 			{ }
 			if (_thread != null)
+			{
 				_thread.Abort();
+				// The reader's finally closes the handles before anything else touches them.
+				_thread.Join();
+			}
 			closeHandles();
 		}
 
@@ -108,7 +113,7 @@ namespace CallProcessor.Controls
 
 					_hMapFile = Win32Util.OpenFileMapping((uint)Win32Util.FileMapAccess.FileMapRead, false, Constants.GLOBAL + Constants.Q931_FILE);
 					_evt = new ManualResetEvent(false);
-					_evt.Handle = _hEvent;
+					_evt.SafeWaitHandle = new SafeWaitHandle(_hEvent, false);
 					while (_listening)
 					{
 						_evt.WaitOne();

@@ -33,6 +33,7 @@ namespace CallProcessor.Controls {
             findTextControl(rawMaxFileSize);
             findTextControl(maxCallRecFileSize);
             findTextControl(q931MaxFileSize);
+            findTextControl(pcapMaxFileSize);
         }
 
         public void LoadSettings() {

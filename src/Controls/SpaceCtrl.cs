@@ -465,20 +465,21 @@ namespace CallProcessor.Controls
                 // Scale the stored byte count down to the largest unit that keeps it above 1024,
                 // at most GB. unitIndex -1 means no division happened and leaves the combo box
                 // with no selection. Example: the default 2147483648 becomes 2097152 (0), 2048
-                // (1), 2 (2), shown as 2 GB. Division is integer, so 1536 MB is shown as 1 GB and
-                // saving it back loses the remainder.
-                while (triggerLevel > 1024 && unitIndex < 2)
+                // (1), 2 (2), shown as 2 GB. Only whole units are taken, so 1536 MB stays 1536 MB
+                // and saving it back keeps the value.
+                while (triggerLevel > 1024 && triggerLevel % 1024 == 0 && unitIndex < 2)
                 {
                     triggerLevel = triggerLevel / 1024;
                     unitIndex++;
                 }
                 // The value must be within 0..99999 or NumericUpDown throws. Values that stay
-                // above 99999 after three divisions (over about 97 TB) end up in the catch block.
+                // above 99999 after the divisions (over about 97 TB, or a byte count that whole
+                // units do not bring that low) end up in the catch block.
                 edtEmailLevel.Value = triggerLevel;
                 cmbEmailKb.SelectedIndex = unitIndex;
 
                 unitIndex = -1;
-                while (clearLevel > 1024 && unitIndex < 2)
+                while (clearLevel > 1024 && clearLevel % 1024 == 0 && unitIndex < 2)
                 {
                     clearLevel = clearLevel / 1024;
                     unitIndex++;

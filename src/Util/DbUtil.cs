@@ -13,16 +13,20 @@ namespace CallProcessor.Util
     {
         public static void ExecuteQuery(SQLiteConnection dbc, string query)
         {
-            var cmd = dbc.CreateCommand();
-            cmd.CommandText = query;
-            cmd.ExecuteNonQuery();
+            using (var cmd = dbc.CreateCommand())
+            {
+                cmd.CommandText = query;
+                cmd.ExecuteNonQuery();
+            }
         }
 
         public static object ExecuteScalar(SQLiteConnection dbc, string query)
         {
-            var cmd = dbc.CreateCommand();
-            cmd.CommandText = query;
-            return cmd.ExecuteScalar();
+            using (var cmd = dbc.CreateCommand())
+            {
+                cmd.CommandText = query;
+                return cmd.ExecuteScalar();
+            }
         }
 
         public static string GetString(DbDataReader reader, int col)
@@ -67,19 +71,24 @@ namespace CallProcessor.Util
         /// </summary>
         public static long GetLastInsertId(SQLiteConnection connect, string tableName, string fieldName)
         {
-            var cmd = connect.CreateCommand();
-            // last_insert_rowid is per connection, so this must run on the connection that did the
-            // insert and before any other insert on it.
-            cmd.CommandText = "select last_insert_rowid()";
-            var rowid = Convert.ToInt64(cmd.ExecuteScalar());
+            long rowid;
+            using (var cmd = connect.CreateCommand())
+            {
+                // last_insert_rowid is per connection, so this must run on the connection that did the
+                // insert and before any other insert on it.
+                cmd.CommandText = "select last_insert_rowid()";
+                rowid = Convert.ToInt64(cmd.ExecuteScalar());
+            }
 
-            cmd = connect.CreateCommand();
-            // The rowid is then mapped to the table's own key field; table and field names are
-            // pasted into the SQL text, while only the rowid is bound.
-            cmd.CommandText = "select "+fieldName+" from "+tableName+" where rowid=:rId";
-            cmd.Parameters.AddWithValue("rId", rowid);
-            var ret = Convert.ToInt64(cmd.ExecuteScalar());
-            return ret;
+            using (var cmd = connect.CreateCommand())
+            {
+                // The rowid is then mapped to the table's own key field; table and field names are
+                // pasted into the SQL text, while only the rowid is bound.
+                cmd.CommandText = "select "+fieldName+" from "+tableName+" where rowid=:rId";
+                cmd.Parameters.AddWithValue("rId", rowid);
+                var ret = Convert.ToInt64(cmd.ExecuteScalar());
+                return ret;
+            }
         }
 
         public static DataSet FillDataset(SQLiteConnection connect, string query)

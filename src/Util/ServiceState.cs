@@ -159,8 +159,8 @@ namespace CallProcessor.Util
 					{
 						QRxLength = int.Parse(parts[i++]);
 						QTxLength = int.Parse(parts[i++]);
-						ChDRxLength = int.Parse(parts[i++]);
-						ChDTxLength = int.Parse(parts[i]);
+						ChDRxLength = long.Parse(parts[i++]);
+						ChDTxLength = long.Parse(parts[i]);
 					}
 					else if (parts[2].Equals(Constants.STATUS_LINE_STATS))
 					{

@@ -13,13 +13,15 @@ namespace CallProcessor.Util
     {
         public static string getStrVal(SQLiteConnection dbc, string key, string def)
         {
-            var cmd = dbc.CreateCommand();
-            cmd.CommandText = "select value from settings where key=:key";
-            cmd.Parameters.AddWithValue("key", key ?? "");
-            var obj = cmd.ExecuteScalar();
-            // A missing row and a NULL value both return the default.
-            if (obj == null || obj is DBNull) return def;
-            else return Convert.ToString(obj);
+            using (var cmd = dbc.CreateCommand())
+            {
+                cmd.CommandText = "select value from settings where key=:key";
+                cmd.Parameters.AddWithValue("key", key ?? "");
+                var obj = cmd.ExecuteScalar();
+                // A missing row and a NULL value both return the default.
+                if (obj == null || obj is DBNull) return def;
+                else return Convert.ToString(obj);
+            }
         }
 
         /// <summary>
@@ -57,20 +59,24 @@ namespace CallProcessor.Util
 
         public static void updateSetting(SQLiteConnection dbc, string key, string val)
         {
-            var cmd = dbc.CreateCommand();
-            // Delete-then-insert keeps one row per key; the two steps are not in a transaction, so
-            // a failure between them leaves the key absent.
-            cmd.CommandText = "delete from settings where key=:key";
-            cmd.Parameters.AddWithValue("key", key ?? "");
-            cmd.ExecuteScalar();
+            using (var cmd = dbc.CreateCommand())
+            {
+                // Delete-then-insert keeps one row per key; the two steps are not in a transaction, so
+                // a failure between them leaves the key absent.
+                cmd.CommandText = "delete from settings where key=:key";
+                cmd.Parameters.AddWithValue("key", key ?? "");
+                cmd.ExecuteScalar();
+            }
 
-            cmd = dbc.CreateCommand();
-            cmd.CommandText = "insert into settings(key, value) values(:key, :value)";
-            cmd.Parameters.AddWithValue("key", key ?? "");
-            // A null value is stored as an empty string, which the int and long getters then read
-            // as their default.
-            cmd.Parameters.AddWithValue("value", val ?? "");
-            cmd.ExecuteScalar();
+            using (var cmd = dbc.CreateCommand())
+            {
+                cmd.CommandText = "insert into settings(key, value) values(:key, :value)";
+                cmd.Parameters.AddWithValue("key", key ?? "");
+                // A null value is stored as an empty string, which the int and long getters then read
+                // as their default.
+                cmd.Parameters.AddWithValue("value", val ?? "");
+                cmd.ExecuteScalar();
+            }
         }
 
         public static System.Data.DataSet fillDataSet(SQLiteConnection dbc, string query)

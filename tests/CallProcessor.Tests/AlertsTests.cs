@@ -60,13 +60,17 @@ namespace CallProcessor.Tests
 				SpaceCtrl alerts = TestApp.Find<SpaceCtrl>(form, "spaceCtrl");
 				Assert.Equal(1000, TestApp.Find<NumericUpDown>(alerts, "edtEmailLevel").Value);
 				Assert.Equal(-1, TestApp.Find<ComboBox>(alerts, "cmbEmailKb").SelectedIndex);
-				Assert.Equal(1, TestApp.Find<NumericUpDown>(alerts, "edtOldestLevel").Value);
-				Assert.Equal("GB", TestApp.Find<ComboBox>(alerts, "cmbOldestKb").Text);
+				Assert.Equal(1536, TestApp.Find<NumericUpDown>(alerts, "edtOldestLevel").Value);
+				Assert.Equal("MB", TestApp.Find<ComboBox>(alerts, "cmbOldestKb").Text);
 
 				TestApp.Find<CheckBox>(alerts, "chkDeleteOldest").Checked = true;
 				Click(alerts, "btnApply");
 				Assert.Equal(1000L, SettingsUtil.getLongVal(form.Dbc, "space_monitor_email_level", 0));
-				Assert.Equal(1073741824L, SettingsUtil.getLongVal(form.Dbc, "space_monitor_delete_level", 0));
+				Assert.Equal(1610612736L, SettingsUtil.getLongVal(form.Dbc, "space_monitor_delete_level", 0));
+
+				SettingsUtil.updateSetting(form.Dbc, "space_monitor_email_level", "1610612736");
+				alerts.LoadSettings();
+				Assert.Equal(new object[] { 1536m, "MB" }, new object[] { TestApp.Find<NumericUpDown>(alerts, "edtEmailLevel").Value, TestApp.Find<ComboBox>(alerts, "cmbEmailKb").Text });
 
 				SettingsUtil.updateSetting(form.Dbc, "space_monitor_email_level", (200L << 40).ToString());
 				Assert.Equal("Error loading alert settings!", TestApp.Answer(alerts.LoadSettings, DialogResult.OK));

@@ -27,6 +27,9 @@ namespace CallProcessor.Tests
 			Assert.Equal(new DateTime(2023, 11, 14, 22, 13, 20), talking.SetupStart);
 			Assert.Equal(new DateTime(2023, 11, 14, 22, 13, 25), talking.TalkStart);
 			Assert.Equal(-1, state.Channels[3].State);
+
+			state.Read("0;0;Debug;4;5;6000000000;7000000000");
+			Assert.Equal(new[] { 6000000000L, 7000000000L }, new[] { state.ChDRxLength, state.ChDTxLength });
 		}
 
 		[Fact]
