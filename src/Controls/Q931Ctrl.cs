@@ -50,10 +50,9 @@ namespace CallProcessor.Controls
 			if (_thread != null)
 			{
 				_thread.Abort();
-				// The reader's finally closes the handles before anything else touches them.
+				// Returns once the reader's finally has closed its handles.
 				_thread.Join();
 			}
-			closeHandles();
 		}
 
 		/// <summary>
