@@ -75,7 +75,7 @@ public partial class MainForm : Form {
       // Up to 50 attempts 200 ms apart, so an absent or busy service is waited on for about 10
       // seconds before this gives up.
       do {
-        pipe = Win32Util.CreateFile("\\\\.\\pipe\\CallProcessorService.1.0.Control", 0xC0000000u, 0,
+        pipe = Win32Util.CreateFile(Constants.CONTROL_PIPE, 0xC0000000u, 0,
           IntPtr.Zero, (uint)FileMode.Open, 0, IntPtr.Zero);
         if (pipe.ToInt32() == -1) {
           Thread.Sleep(200);
@@ -324,7 +324,7 @@ public partial class MainForm : Form {
       try {
         do {
           hNativeEvent = Win32Util.OpenEvent(0x1F0003u, false,
-            "Global\\signal_CallProcessorService.1.0.Status");
+            Constants.GLOBAL_EVENT + Constants.STATUS_FILE);
           if (hNativeEvent == IntPtr.Zero) {
             int errorCode = Marshal.GetLastWin32Error();
           }
@@ -333,7 +333,7 @@ public partial class MainForm : Form {
 
         if (!running) return;
 
-        hMapFile = Win32Util.OpenFileMapping(4u, false, "Global\\CallProcessorService.1.0.Status");
+        hMapFile = Win32Util.OpenFileMapping((uint)Win32Util.FileMapAccess.FileMapRead, false, Constants.GLOBAL + Constants.STATUS_FILE);
         evt = new ManualResetEvent(false);
         // From here the wrapper waits on the service's named event, so WaitOne returns when the
         // service signals new status or when Stop sets it. It does not own the handle, which the

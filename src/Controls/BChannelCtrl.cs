@@ -219,7 +219,7 @@ namespace CallProcessor.Controls
 					// clears _listening.
 					do
 					{
-						hEvent = Win32Util.OpenEvent(0x1F0003u, false, @"Global\signal_CallProcessorService.1.0.LiveAudio");
+						hEvent = Win32Util.OpenEvent(0x1F0003u, false, Constants.GLOBAL_EVENT + Constants.LIVEAUDIO_FILE);
 						Thread.Sleep(100);
 					} while (_listening && hEvent == IntPtr.Zero);
 
@@ -231,7 +231,7 @@ namespace CallProcessor.Controls
 						return;
 					}
 
-					hMapFile = Win32Util.OpenFileMapping((uint)Win32Util.FileMapAccess.FileMapRead, false, @"Global\CallProcessorService.1.0.LiveAudio");				
+					hMapFile = Win32Util.OpenFileMapping((uint)Win32Util.FileMapAccess.FileMapRead, false, Constants.GLOBAL + Constants.LIVEAUDIO_FILE);				
 
 					// The wrapper only serves to wait on the native event handle opened above.
 					_evt = new ManualResetEvent(false);
