@@ -167,8 +167,7 @@ public partial class MainForm : Form {
   /// </summary>
   private void updateServiceState() {
     if (InvokeRequired) {
-      voidMetodDelegate metoda = new voidMetodDelegate(updateServiceState);
-      Invoke(metoda);
+      Invoke(new voidMetodDelegate(updateServiceState));
     } else {
       itemServiceState.Caption = "Monitor service: " + (serviceIsRunning ? "connected" : "disconnected");
       if (serviceIsRunning) {
@@ -267,8 +266,7 @@ public partial class MainForm : Form {
 
   private void updateControlsState() {
     if (InvokeRequired) {
-      voidMetodDelegate metoda = new voidMetodDelegate(updateControlsState);
-      Invoke(metoda);
+      Invoke(new voidMetodDelegate(updateControlsState));
     } else {
       itemSenderIp.Caption = "Adapter IP: " + state.AdapterIp;
       itemDebug.Caption = "DEBUG: udp rx " + state.QRxLength + ", tx " + state.QTxLength + " / Drx " +
@@ -325,9 +323,6 @@ public partial class MainForm : Form {
         do {
           hNativeEvent = Win32Util.OpenEvent(0x1F0003u, false,
             Constants.GLOBAL_EVENT + Constants.STATUS_FILE);
-          if (hNativeEvent == IntPtr.Zero) {
-            int errorCode = Marshal.GetLastWin32Error();
-          }
           Thread.Sleep(100);
         } while (running && hNativeEvent == IntPtr.Zero);
 

@@ -35,7 +35,6 @@ namespace CallProcessor.Controls
 			
 			_prevListen = -1;
 			_listenIndex = -1;
-			int val = SettingsFile.Instance.DefaultEncoding - 2;
 		}
 
 		/// <summary>
@@ -421,7 +420,7 @@ namespace CallProcessor.Controls
 						if (_player == null)
 						{
 							_player = new DirectSoundOut();
-							_player.Volume = (float)1.0;
+							_player.Volume = 1.0f;
 						}
 						// Playback starts when timerFill fires, giving the buffer 3 s to fill
 						// first.

@@ -86,8 +86,7 @@ namespace CallProcessor.Util
                 // pasted into the SQL text, while only the rowid is bound.
                 cmd.CommandText = "select "+fieldName+" from "+tableName+" where rowid=:rId";
                 cmd.Parameters.AddWithValue("rId", rowid);
-                var ret = Convert.ToInt64(cmd.ExecuteScalar());
-                return ret;
+                return Convert.ToInt64(cmd.ExecuteScalar());
             }
         }
 
