@@ -364,9 +364,9 @@ public partial class MainForm : Form {
               }
             }
 
-            String xmlMessage = Encoding.ASCII.GetString(buffer, 0, nLength);
+            String statusText = Encoding.ASCII.GetString(buffer, 0, nLength);
 
-            state.Read(xmlMessage);
+            state.Read(statusText);
           }
         } finally {
           if (hNativeEvent != IntPtr.Zero) {

@@ -159,7 +159,7 @@ namespace CallProcessor.Controls
 		private IWavePlayer _player;
 		private IWaveProvider _conversionStream;
 		private BufferedWaveStream _waveProvider;
-		private ulong _prevSamples;
+		private ulong _partsRead;
 		private bool dataUpdating;
 
 		/// <summary>
@@ -239,15 +239,15 @@ namespace CallProcessor.Controls
 					{
 						_evt.WaitOne();
 						// The view size is the 4-byte header plus 1000 parts of 120 bytes.
-						var buffer = Win32Util.MapViewOfFile(hMapFile, Win32Util.FileMapAccess.FileMapRead, 0, 0, 120004);
-						if (buffer == IntPtr.Zero)
+						var view = Win32Util.MapViewOfFile(hMapFile, Win32Util.FileMapAccess.FileMapRead, 0, 0, 120004);
+						if (view == IntPtr.Zero)
 						{
 							_evt.Reset();
 							continue;
 						}
 						var block = new byte[120004];
-						Marshal.Copy(buffer, block, 0, 120004);
-						Win32Util.UnmapViewOfFile(buffer);
+						Marshal.Copy(view, block, 0, 120004);
+						Win32Util.UnmapViewOfFile(view);
 						// The event is reset only after the copy, so a signal raised during the
 						// copy is lost, but the counter makes up for it on the next wake-up.
 						_evt.Reset();
@@ -255,23 +255,23 @@ namespace CallProcessor.Controls
 						// The first 4 bytes of the block are a little-endian running count of
 						// 120-byte parts written by the service; e.g. bytes 0x10,0x27,0,0 give
 						// 10000.
-						var nSize = (ulong)block[3] * 0x1000000 + (ulong)block[2] * 0x10000 + (ulong)block[1] * 0x100 + block[0];
-						if (_prevSamples > nSize)
-							_prevSamples = 0;
+						var partCount = (ulong)block[3] * 0x1000000 + (ulong)block[2] * 0x10000 + (ulong)block[1] * 0x100 + block[0];
+						if (_partsRead > partCount)
+							_partsRead = 0;
 						// If more than 1000 parts are pending, the ring has already been
 						// overwritten, so playback skips to the start of the current lap instead
 						// of replaying stale audio.
-						if (nSize - _prevSamples > 1000)
-							_prevSamples = (nSize/1000)*1000;
+						if (partCount - _partsRead > 1000)
+							_partsRead = (partCount/1000)*1000;
 						// The ring holds 1000 parts of PART_SIZE bytes after the 4-byte header, so
 						// part n sits at (n % 1000) * 120; e.g. part 2345 starts at byte 345 * 120
 						// + 4.
-						int offset = (int)(_prevSamples%1000)*PART_SIZE;
-						while (_prevSamples < nSize)
+						int offset = (int)(_partsRead%1000)*PART_SIZE;
+						while (_partsRead < partCount)
 						{
-							var ffChunk = new byte[PART_SIZE];
+							var chunk = new byte[PART_SIZE];
 							// The +4 skips the counter header at the front of the block.
-							Array.Copy(block, offset + 4, ffChunk, 0, PART_SIZE);
+							Array.Copy(block, offset + 4, chunk, 0, PART_SIZE);
 							// The UI thread replaces _waveProvider in switchMonitoring under the
 							// same lock, so samples never go into a stream that is being swapped.
 							lock (_lockObj)
@@ -280,7 +280,7 @@ namespace CallProcessor.Controls
 								{
 									if (_waveProvider != null)
 									{
-										_waveProvider.AddSamples(ffChunk, 0, PART_SIZE);
+										_waveProvider.AddSamples(chunk, 0, PART_SIZE);
 									}
 								}
 								catch (Exception ex)
@@ -292,7 +292,7 @@ namespace CallProcessor.Controls
 							// Wraps to zero after the last part, at 1000 parts of PART_SIZE bytes.
 							if (offset >= 1000 * PART_SIZE)
 								offset = 0;
-							_prevSamples++;
+							_partsRead++;
 						}
 					}
 				}
@@ -370,7 +370,7 @@ namespace CallProcessor.Controls
 				}
 				else
 				{
-					_prevSamples = 0;
+					_partsRead = 0;
 					try
 					{
 						// The default encoding is 2 (mu-law); the channel's own encoding is used

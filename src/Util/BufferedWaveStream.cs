@@ -13,7 +13,7 @@ namespace CallProcessor.Util
 		private CircularBuffer circularBuffer;
 		private readonly WaveFormat waveFormat;
 
-		private int _Length;
+		private int _BufferLength;
 		private bool _DiscardOnBufferOverflow;
 
 		public BufferedWaveStream(WaveFormat waveFormat)
@@ -28,8 +28,8 @@ namespace CallProcessor.Util
 		/// </summary>
 		public int BufferLength
 		{
-			get { return _Length; }
-			set { _Length = value; }
+			get { return _BufferLength; }
+			set { _BufferLength = value; }
 		}
 
 		/// <summary>
